@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace TorriRo
+{
+	public delegate void EventAdImage( string slotId );
+	public delegate void EventAdData();
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class roadMoving : MonoBehaviour {
+
+	
+	void Start () {
+	
+		
+	
+	}
+}
