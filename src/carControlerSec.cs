@@ -536,6 +536,9 @@ public class carControlerSec : MonoBehaviour {
 				if(myTouch.phase.Equals(TouchPhase.Began)||myTouch.phase.Equals(TouchPhase.Moved)||
 				   myTouch.phase.Equals(TouchPhase.Stationary)){
 				
+					if(myTouch.phase.Equals(TouchPhase.Began) && (leftArrow.HitTest(myTouch.position,Camera.main)||rightArrow.HitTest(myTouch.position,Camera.main))){
+						Sound.turn();
+					}
 					if(leftArrow.HitTest(myTouch.position,Camera.main)){
 						moveLeft=true;
 					}

@@ -41,8 +41,10 @@ public abstract class Game {
 
 	// Runs frames until the condition holds, at most the given number.
 	protected static void Until(Func<bool> condition, int frames) {
-		for (int i = 0; i < frames && !condition(); i++) Do("run 1");
-		Assert.True(condition());
+		for (int i = 0; !condition(); i++) {
+			Assert.True(i < frames);
+			Do("run 1");
+		}
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
