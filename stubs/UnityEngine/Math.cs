@@ -73,8 +73,8 @@ namespace UnityEngine {
 	public static class Random {
 		static System.Random r = new System.Random();
 		public static int seed { set { r = new System.Random(value); } }
-		// max excluded
-		public static int Range(int min, int max) { return r.Next(min, max); }
+		// max excluded; where max is below min, between the two with min included
+		public static int Range(int min, int max) { return min <= max ? r.Next(min, max) : min - r.Next(min - max); }
 		public static float Range(float min, float max) { return min + (float)r.NextDouble() * (max - min); }
 	}
 }
