@@ -360,6 +360,7 @@ public class carControlerSec : MonoBehaviour {
 			
 			copPosX=float.Parse(vehiclePosArray[randomInt]);
 			copApp=true;
+			copVanApp(copPosX);
 		}
 	}
 	

@@ -39,12 +39,14 @@ public abstract class Game {
 		return w.ToString();
 	}
 
-	// Runs frames until the condition holds, at most the given number.
-	protected static void Until(Func<bool> condition, int frames) {
+	// Runs frames until the condition holds, at most the given number, and gives what they printed.
+	protected static string Until(Func<bool> condition, int frames) {
+		string output = "";
 		for (int i = 0; !condition(); i++) {
 			Assert.True(i < frames);
-			Do("run 1");
+			output += Do("run 1");
 		}
+		return output;
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
