@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 [System.Serializable]
 public class Boundary {
@@ -345,7 +346,7 @@ public class carControlerSec : MonoBehaviour {
 			
 			Vector3 placePos;
 			if(ranObs==1){		
-				placePos=new Vector3(float.Parse(vehiclePosArray[randomInt]) ,1,8.8f);
+				placePos=new Vector3(float.Parse(vehiclePosArray[randomInt],CultureInfo.InvariantCulture) ,1,8.8f);
 				Instantiate (vanRay,placePos,Quaternion.identity);
 				
 				if(!copSoundBool){
@@ -354,11 +355,11 @@ public class carControlerSec : MonoBehaviour {
 				}
 			}
 			else{
-				placePos=new Vector3(float.Parse(vehiclePosArray[randomInt]),0.05f,8.8f);
+				placePos=new Vector3(float.Parse(vehiclePosArray[randomInt],CultureInfo.InvariantCulture),0.05f,8.8f);
 				Instantiate (closeLane,placePos,Quaternion.identity);
 			}
 			
-			copPosX=float.Parse(vehiclePosArray[randomInt]);
+			copPosX=float.Parse(vehiclePosArray[randomInt],CultureInfo.InvariantCulture);
 			copApp=true;
 			copVanApp(copPosX);
 		}
@@ -384,7 +385,7 @@ public class carControlerSec : MonoBehaviour {
 	
 	void placeVehicle(){
 		noRepeatRandom (0,vehiclePosArray.Length);
-		float posX=float.Parse(vehiclePosArray[finalNumber]);
+		float posX=float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture);
 		int rannum=Random.Range(0,gameObjArray.Length);
 		
 		if(posX!=copPosX){
@@ -416,24 +417,24 @@ public class carControlerSec : MonoBehaviour {
 		int rannum=Random.Range(0,gObjTwowayArray.Length);
 		if(rannum >27){
 			noRepeatRandom (2,vehiclePosArray.Length);
-			Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber]),vehicleY,125);
+			Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture),vehicleY,125);
 			GameObject Instance=Instantiate(gObjTwowayArray[rannum], placePos,Quaternion.identity)as GameObject;
 			vehicleArray.Add(Instance);
 		}
 		else{
 			noRepeatRandom (0,2);
-			float posX=float.Parse(vehiclePosArray[finalNumber]);
+			float posX=float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture);
 			if(posX!=copPosX){
 				if(!deaccelBool && accelBool){
 					vehicleZ= 125;
-					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber]),vehicleY,vehicleZ);
+					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture),vehicleY,vehicleZ);
 					
 					GameObject Instance=Instantiate(gObjTwowayArray[rannum], placePos,Quaternion.identity)as GameObject;
 					vehicleArray.Add(Instance);
 				}
 				else{
 					vehicleZ=-20;
-					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber]),vehicleY,vehicleZ);
+					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture),vehicleY,vehicleZ);
 					
 					if(posX <transform.position.x -2 || posX >transform.position.x +2){
 						GameObject  Instance=Instantiate(gObjTwowayArray[rannum], placePos,
@@ -543,20 +544,20 @@ public class carControlerSec : MonoBehaviour {
 					if(leftArrow.HitTest(myTouch.position,Camera.main)){
 						moveLeft=true;
 					}
-					else{
+					else if(i==0){
 						moveLeft=false;
 					}
 					
 					if(rightArrow.HitTest(myTouch.position,Camera.main)){
 						moveRight=true;
 					}
-					else{
+					else if(i==0){
 						moveRight=false;
 					}
 					if(deaccBtn.HitTest(myTouch.position,Camera.main)){
 						deaccelBool=true;
 					}
-					else{
+					else if(i==0){
 						deaccelBool=false;
 					}
 				}

@@ -8,6 +8,7 @@ public GUITexture Pause;
 public GUITexture Home;
    public soundBtn Sound;
    bool adIsOn;
+   BannerView bannerView;
    public GoogleMobileAds.Api.InterstitialAd interstitial;
 		void Start () {
 		
@@ -35,7 +36,7 @@ public GUITexture Home;
 		void AdRequest () {
 		
 					// Create a banner view at the top of the screen.
-					BannerView bannerView = new BannerView("ca-app-pub-0000000000000000/1111111111", AdSize.SmartBanner, AdPosition.Top);
+					bannerView = new BannerView("ca-app-pub-0000000000000000/1111111111", AdSize.SmartBanner, AdPosition.Top);
 					
 					// Create an empty ad request.
 					AdRequest request = new AdRequest.Builder().Build();
@@ -44,6 +45,10 @@ public GUITexture Home;
 					bannerView.LoadAd(request);
 		
 		
+		}
+	
+		void OnDestroy () {
+			bannerView.Destroy();
 		}
 	
 		void Update () {

@@ -33,5 +33,6 @@ namespace GoogleMobileAds.Api {
 		}
 
 		public void LoadAd(AdRequest request) { Debug.Log("ad banner " + adUnitId + " " + position); }
+		public void Destroy() { Debug.Log("ad banner " + adUnitId + " destroyed"); }
 	}
 }

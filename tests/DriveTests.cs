@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -55,11 +56,22 @@ public class DriveTests : Game {
 		}
 		Assert.Equal(score, carControlerSec.scoreCount);
 		Assert.True(behind > 0);
+
+		float x = Car().x;
+		r = Find("leftArrow").guiTexture.pixelInset;
+		Input.touches.Add(new Touch { phase = TouchPhase.Stationary, position = new Vector2(r.x + 1, r.y + 1) });
+		Do("run 5");
+		Assert.True(Car().x < x);
+		Assert.Equal(score, carControlerSec.scoreCount);
 	}
 
 	[Fact]
 	public void TrafficComesTowardTheCarInItsLanesAndChangesLaneWithBlinkers() {
 		float[] lanes = { -6.370036f, -2.164444f, 2.301704f, 6.576787f };
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
 		Start("level1");
 		Until(() => Engine.objects.Any(o => !o.isPrefab && o.GetComponent<vehicleScript>() != null), 200);
 		GameObject v = Engine.objects.Last();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -18,6 +19,7 @@ public abstract class Game {
 		Time.timeScale = AudioListener.volume = 1;
 		Engine.quit = false;
 		Input.touches.Clear();
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		UnityEngine.Random.seed = 1;
 		Levels.Register();
 	}

@@ -20,7 +20,9 @@ public class MenuTests : Game {
 		Assert.Equal(new Rect(730, 360, 60, 40), Find("SoundBtn").guiTexture.pixelInset);
 		Assert.Equal(new Rect(658, 360, 60, 40), Find("Pause").guiTexture.pixelInset);
 		Assert.Equal("", Do("tap 100 400"));
-		Assert.Contains("level level1", Do("tap play"));
+		output = Do("tap play");
+		Assert.Contains("level level1", output);
+		Assert.Contains("ad banner ca-app-pub-0000000000000000/1111111111 destroyed", output);
 		Assert.Contains("quit", Start("menu", "key Escape"));
 	}
 

@@ -15,6 +15,7 @@ namespace UnityEngine {
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		public static void Load(string name) {
+			foreach (MonoBehaviour s in Scripts().Where(s => s.started)) s.Send("OnDestroy", null);
 			level = name;
 			next = null;
 			objects.Clear();
