@@ -127,8 +127,7 @@ public class carControlerSec : MonoBehaviour {
 		if(moveLeft){
 			if(xPos>-8.5f){
 				xPos-=0.1f;
-				Vector3 newPos=new Vector3(xPos,0,0);
-				newPosition=newPos;
+				newPosition=new Vector3(xPos,0,0);
 				yellowLightLeft.renderer.material=yellowOn;
 				
 				tiltAroundY=-10;
@@ -143,8 +142,7 @@ public class carControlerSec : MonoBehaviour {
 		if(moveRight){
 			if(xPos<8.5f){
 				xPos+=0.1f;
-				Vector3 newPos=new Vector3(xPos,0,0);
-				newPosition=newPos;
+				newPosition=new Vector3(xPos,0,0);
 				yellowLightRight.renderer.material=yellowOn;
 				tiltAroundY=10;
 			}
@@ -166,8 +164,7 @@ public class carControlerSec : MonoBehaviour {
 		}
 		else{
 			gameOverApp();	
-			Vector3 newPos=new Vector3(xPos,0,10);
-			newPosition=newPos;
+			newPosition=new Vector3(xPos,0,10);
 			transform.position=Vector3.Lerp(transform.position,newPosition,smooth* Time.deltaTime); 
 
 		}
@@ -427,14 +424,14 @@ public class carControlerSec : MonoBehaviour {
 			if(posX!=copPosX){
 				if(!deaccelBool && accelBool){
 					vehicleZ= 125;
-					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture),vehicleY,vehicleZ);
+					Vector3 placePos=new Vector3(posX,vehicleY,vehicleZ);
 					
 					GameObject Instance=Instantiate(gObjTwowayArray[rannum], placePos,Quaternion.identity)as GameObject;
 					vehicleArray.Add(Instance);
 				}
 				else{
 					vehicleZ=-20;
-					Vector3 placePos=new Vector3(float.Parse(vehiclePosArray[finalNumber],CultureInfo.InvariantCulture),vehicleY,vehicleZ);
+					Vector3 placePos=new Vector3(posX,vehicleY,vehicleZ);
 					
 					if(posX <transform.position.x -2 || posX >transform.position.x +2){
 						GameObject  Instance=Instantiate(gObjTwowayArray[rannum], placePos,
@@ -455,9 +452,8 @@ public class carControlerSec : MonoBehaviour {
 		Vector3 pos=mainCam.WorldToScreenPoint(transform.position);
 		
 		if(num!=null){
-			Vector2 posValue=new Vector2(pos.x,pos.y);
-			num.guiText.pixelOffset=posValue;
-			int rannum=Random.Range(0,3);
+			num.guiText.pixelOffset=new Vector2(pos.x,pos.y);
+			int rannum=Random.Range(0,comboArray.Length);
 			num.guiText.text="+"+comboArray[rannum];
 			scoreCount+=int.Parse(comboArray[rannum]);
 			SetScoreText();
