@@ -8,7 +8,7 @@ public class vehicleScript : MonoBehaviour {
 	 public bool turnLeftBool=false; 
 	 public bool turnRightBool=false; 
 	 bool blockBool=false;
-	 float turnLeft=10;
+	 float turnRoll=10;
 	float tiltAroundY;
 	 float revers=5; 
 	float turnSpeed=4;
@@ -99,12 +99,12 @@ void turnVehicleSide() {
 	if(startTurn>1)startTurn-=Time.deltaTime;
 	
 	else {
-	 turnLeft=Random.Range(0,1000);
+	 turnRoll=Random.Range(0,1000);
 	 	if(turnLeftBool==false && turnRightBool==false && !carControlerSec.copApp) {
-			if(turnLeft==137) {
+			if(turnRoll==137) {
 				turnLeftBool=true; 
 			}
-			else if(turnLeft==453) { 
+			else if(turnRoll==453) { 
 				turnRightBool=true; 
 			}
 			timeLimitLeft=2.5f;

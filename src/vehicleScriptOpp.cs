@@ -6,7 +6,7 @@ public class vehicleScriptOpp : MonoBehaviour {
 	 bool turnLeftBool=false; 
 	 bool turnRightBool=false; 
 	 bool blockBool=false;
-	 float turnLeft=10;
+	 float turnRoll=10;
 	float tiltAroundY;
 	 float revers=5; 
 	float turnSpeed=4;
@@ -71,10 +71,10 @@ void gameOverApp() {
 	if(startTurn>1)startTurn-=Time.deltaTime;
 	
 	else {
-	 turnLeft=Random.Range(0,1000);
+	 turnRoll=Random.Range(0,1000);
 	 	if(turnLeftBool==false && turnRightBool==false) {
-			if(turnLeft==137) {turnLeftBool=true; } 
-			else if(turnLeft==453) {turnRightBool=true; }
+			if(turnRoll==137) {turnLeftBool=true; } 
+			else if(turnRoll==453) {turnRightBool=true; }
 			timeLimitLeft=2.5f;
 			timeLimitRight=2.5f;
 		}
